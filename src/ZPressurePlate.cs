@@ -1,0 +1,57 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Pressure plate that swings and shifts a linked door once, on first contact by the object named
+/// "PlayeR".
+/// </summary>
+[Serializable]
+public class ZPressurePlate : MonoBehaviour
+{
+	public GameObject Door;
+
+	public bool bOn;
+
+	public ZPressurePlate()
+	{
+		this.bOn = true;
+	}
+
+	public virtual void Start()
+	{
+		return;
+	}
+
+	public virtual void OnCollisionEnter(Collision c)
+	{
+		// bOn makes this one-shot; later hits from the player do nothing.
+		if (this.bOn && c.gameObject.name == "PlayeR")
+		{
+			this.bOn = false;
+			this.renderer.material.color = Color.black;
+			Vector3 rotationAngle = new Vector3((float)0, (float)90, (float)0);
+			// Door turns 90 degrees about its local Y, then moves +4 on world X and +4 on world Z.
+			this.Door.transform.Rotate(rotationAngle);
+			Color d = default(Color);
+			float num = this.Door.transform.position.x + (float)4;
+			Vector3 v = this.Door.transform.position;
+			v.x = num;
+			this.Door.transform.position = v;
+			float num2 = this.Door.transform.position.z + (float)4;
+			Vector3 v2 = this.Door.transform.position;
+			v2.z = num2;
+			this.Door.transform.position = v2;
+			this.Door.renderer.material = null;
+			d.r = 0;
+			d.g = 0;
+			d.b = 0;
+			this.Door.renderer.material.color = d;
+		}
+		return;
+	}
+
+	public virtual void Main()
+	{
+		return;
+	}
+}
