@@ -1,6 +1,5 @@
 using System;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Player movement with surface-dependent gravity: playerNorm is the up direction, gravity pulls

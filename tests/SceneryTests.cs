@@ -1,0 +1,17 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>J14 moving scenery and J15 the crumbling platform.</summary>
+public class SceneryTests : Level
+{
+    [Fact]
+    public void RotateTurnsByRotateVecEachFrame()
+    {
+        GameObject spinner = new GameObject("Spinner");
+        spinner.AddComponent<Rotate>().rotateVec = V(0, 30);
+        Run(1);
+        Assert.Equal(V(0.5f, 0, 0.8660254f), spinner.transform.forward);
+        Run(2);
+        Assert.Equal(V(1, 0), spinner.transform.forward);
+    }
+}
