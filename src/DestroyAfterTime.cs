@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Sets bStartCounting when the player lands on it; DestroyN removes the whole GameObject.
+/// Starts counting when the player lands on it; timeToDestroy seconds later DestroyN removes the
+/// whole GameObject.
 /// </summary>
 [Serializable]
 public class DestroyAfterTime : MonoBehaviour
@@ -22,6 +23,14 @@ public class DestroyAfterTime : MonoBehaviour
 
 	public virtual void Update()
 	{
+		if (this.bStartCounting)
+		{
+			this.timeToDestroy -= Time.deltaTime;
+			if (this.timeToDestroy <= (float)0)
+			{
+				this.DestroyN();
+			}
+		}
 		return;
 	}
 

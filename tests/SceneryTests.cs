@@ -14,4 +14,15 @@ public class SceneryTests : Level
         Run(2);
         Assert.Equal(V(1, 0), spinner.transform.forward);
     }
+
+    [Fact]
+    public void CrumblingPlatformGoesTimeToDestroySecondsAfterThePlayerLands()
+    {
+        Box("Crumbly", 0, 0).AddComponent<DestroyAfterTime>().timeToDestroy = 1;
+        Body(0, 1.1f, 0, -5);
+        Run(45);
+        Assert.NotNull(GameObject.Find("Crumbly"));
+        Run(10);
+        Assert.Null(GameObject.Find("Crumbly"));
+    }
 }
