@@ -46,6 +46,8 @@ namespace UnityEngine
             Input.NextFrame(keys);
             Time.deltaTime = FrameStep * Time.timeScale;
             GUI.NewFrame(click);
+            // Coroutines started in this frame's Start and Update wait for the next frame.
+            List<Coroutine> waiting = coroutines.ToList();
             List<MonoBehaviour> scripts = Scripts();
             foreach (MonoBehaviour s in scripts.Where(started.Add).ToList())
             {
@@ -55,9 +57,9 @@ namespace UnityEngine
             {
                 Call(s, "Update", null);
             }
-            foreach (Coroutine c in coroutines.ToList())
+            foreach (Coroutine c in waiting)
             {
-                if (c.waitFor == null || c.waitFor.done)
+                if (!c.owner.gameObject.destroyed && (c.waitFor == null || c.waitFor.done))
                 {
                     Step(c);
                 }

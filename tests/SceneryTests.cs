@@ -25,4 +25,35 @@ public class SceneryTests : Level
         Run(10);
         Assert.Null(GameObject.Find("Crumbly"));
     }
+
+    [Fact]
+    public void MovingPlatformGoesToPointBAndBackForever()
+    {
+        GameObject platform = Box("Platform", 0, 0);
+        MovinPlatform mover = platform.AddComponent<MovinPlatform>();
+        mover.AtoB = 1;
+        mover.BtoA = 1;
+        mover.pointB = new GameObject("B").transform;
+        mover.pointB.position = V(3, 0);
+        Run(25);
+        Assert.Equal(V(1.5f, 0), platform.transform.position);
+        Run(25);
+        Assert.Equal(V(3, 0), platform.transform.position);
+        Run(110);
+        Assert.Equal(V(0, 0), platform.transform.position);
+        Run(100);
+        Assert.Equal(V(3, 0), platform.transform.position);
+    }
+
+    [Fact]
+    public void InterpolateYBobsBetweenItsStartAndYDisplacementAbove()
+    {
+        GameObject bob = new GameObject("Bob");
+        InterpolateY mover = bob.AddComponent<InterpolateY>();
+        mover.yDisplacement = 2;
+        RunUntil(() => !mover.bGoUp);
+        Assert.InRange(bob.transform.position.y, 1.75f, 2);
+        RunUntil(() => mover.bGoUp);
+        Assert.InRange(bob.transform.position.y, 0, 0.25f);
+    }
 }
