@@ -113,7 +113,7 @@ public class TriggerTests : Level
         body.velocity = V(0, 5);
         Run(3);
         body.velocity = V(0, -5);
-        Run(3);
+        RunUntil(() => body.velocity.y == 0);
         Assert.Equal(V(14, 0, 4), door.transform.position);
         Assert.Equal(V(1, 0), door.transform.forward);
     }
