@@ -12,7 +12,7 @@ namespace UnityEngine
     public static class Engine
     {
         /// <summary>Seconds a frame lasts at timeScale 1.</summary>
-        public const float FrameStep = 0.02f;
+        const float FrameStep = 0.02f;
 
         /// <summary>Labels of the boxes and buttons drawn this frame.</summary>
         public static readonly List<string> Labels = new List<string>();
