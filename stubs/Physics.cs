@@ -21,7 +21,7 @@ namespace UnityEngine
         static float[] Corner(Collider c, float side)
         {
             Vector3 p = c.transform.position, s = c.transform.localScale;
-            return new[] { p.x + side * Math.Abs(s.x), p.y + side * Math.Abs(s.y), p.z + side * Math.Abs(s.z) };
+            return new[] { p.x + side * s.x, p.y + side * s.y, p.z + side * s.z };
         }
 
         /// <summary>How deep the two boxes overlap on each axis; negative where they are apart.</summary>
