@@ -27,7 +27,7 @@ public class InterpolateObjectToNewPosition : UnityEngine.MonoBehaviour
         bool b = true;
         if (bGoToNewPos)
         {
-            if (cam.transform.position != newPos.position)
+            if ((cam.transform.position - newPos.position).magnitude > 0.01f)
             {
                 // Lerp with factor deltaTime covers about deltaTime of the remaining gap each
                 // frame, e.g. 1/60 at 60 fps, so the camera slows as it nears the target.
@@ -35,8 +35,7 @@ public class InterpolateObjectToNewPosition : UnityEngine.MonoBehaviour
             }
             else
             {
-                // Exact equality ends the move; Vector3 != compares with a small tolerance, so the
-                // easing does settle.
+                // Arriving within 0.01 ends the move, since the easing only approaches newPos.
                 bGoToNewPos = false;
                 // Re-enables the collider so the trigger can fire again once the move has
                 // finished.

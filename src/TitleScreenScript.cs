@@ -34,9 +34,9 @@ public class TitleScreenScript : MonoBehaviour
 		bool b = true;
 		if (this.bGoToNewPos)
 		{
-			// Exact vector equality is needed to stop and re-enable the collider, since the ease
-			// only approaches newPos.
-			if (this.cam.transform.position != this.newPos.position)
+			// Arriving within 0.01 stops and re-enables the collider, since the ease only
+			// approaches newPos.
+			if ((this.cam.transform.position - this.newPos.position).magnitude > 0.01f)
 			{
 				this.cam.transform.position = Vector3.Lerp(this.cam.transform.position, this.newPos.position, Time.deltaTime);
 			}

@@ -172,12 +172,18 @@ public class CameraTests : Level
         Body(-2, 5, 5, 0);
         dynamic glide = Box("Trigger", 0, 5).AddComponent<T>();
         glide.cam = cam.gameObject;
-        glide.newPos = Point("Target", 1, 1).transform;
-        glide.newPos.position = V(1, 1, 1);
+        glide.newPos = Point("Target", 30, 8).transform;
+        glide.newPos.position = V(30, 8, -40);
         RunUntil(() => glide.bGoToNewPos);
         Assert.False(cam.bIsBeingUpdatedByThisScript);
         Assert.False(glide.collider.enabled);
         return glide;
+    }
+
+    static void Arrived(dynamic glide, ZCameraScript cam)
+    {
+        Assert.False(glide.bGoToNewPos);
+        Assert.True((cam.transform.position - V(30, 8, -40)).magnitude <= 0.01f);
     }
 
     [Fact]
@@ -186,7 +192,7 @@ public class CameraTests : Level
         ZCameraScript cam = Cam();
         dynamic glide = Glide<InterpolateObjectToNewPosition>(cam);
         RunUntil(() => glide.collider.enabled, 2000);
-        Assert.Equal(V(1, 1, 1), cam.transform.position);
+        Arrived(glide, cam);
     }
 
     [Fact]
@@ -195,7 +201,7 @@ public class CameraTests : Level
         ZCameraScript cam = Cam();
         dynamic glide = Glide<TitleScreenScript>(cam);
         RunUntil(() => glide.collider.enabled, 2000);
-        Assert.Equal(V(1, 1, 1), cam.transform.position);
+        Arrived(glide, cam);
     }
 
     [Fact]
