@@ -180,8 +180,9 @@ public class CameraTests : Level
         return glide;
     }
 
-    static void Arrived(dynamic glide, ZCameraScript cam)
+    static void Arrives(dynamic glide, ZCameraScript cam)
     {
+        RunUntil(() => glide.collider.enabled, 2000);
         Assert.False(glide.bGoToNewPos);
         Assert.True((cam.transform.position - V(30, 8, -40)).magnitude <= 0.01f);
     }
@@ -190,18 +191,14 @@ public class CameraTests : Level
     public void InterpolateTriggerGlidesTheCameraToNewPos()
     {
         ZCameraScript cam = Cam();
-        dynamic glide = Glide<InterpolateObjectToNewPosition>(cam);
-        RunUntil(() => glide.collider.enabled, 2000);
-        Arrived(glide, cam);
+        Arrives(Glide<InterpolateObjectToNewPosition>(cam), cam);
     }
 
     [Fact]
     public void TitleScreenTriggerGlidesTheCameraToNewPos()
     {
         ZCameraScript cam = Cam();
-        dynamic glide = Glide<TitleScreenScript>(cam);
-        RunUntil(() => glide.collider.enabled, 2000);
-        Arrived(glide, cam);
+        Arrives(Glide<TitleScreenScript>(cam), cam);
     }
 
     [Fact]
