@@ -35,11 +35,16 @@ public class MoveCamTriggerEnd : UnityEngine.MonoBehaviour
         if (bChangeDisplacementVec == 1)
         {
             // Eases ZCameraScript's follow offset back toward the recorded value; ZCameraScript
-            // moves the camera by this offset while it is active.
-            if (((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector !=
-                origDisplacementVec)
+            // moves the camera by this offset while it is active. Arriving within 0.01 returns to
+            // idle, since the easing only approaches the value.
+            if ((((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector -
+                origDisplacementVec).magnitude > 0.01f)
             {
                 ((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector = UnityEngine.Vector3.Lerp(((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector, origDisplacementVec, UnityEngine.Time.deltaTime);
+            }
+            else
+            {
+                bChangeDisplacementVec = 0;
             }
         }
         else
@@ -48,8 +53,7 @@ public class MoveCamTriggerEnd : UnityEngine.MonoBehaviour
             {
                 // Moves the camera transform directly; ZCameraScript may overwrite x and y in the
                 // same frame while it is still following.
-                if (((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector !=
-                    MireRelCameraPosition)
+                if (MainCam.transform.position != MireRelCameraPosition)
                 {
                     MainCam.transform.position = UnityEngine.Vector3.Lerp(MainCam.transform.position, MireRelCameraPosition, UnityEngine.Time.deltaTime);
                 }

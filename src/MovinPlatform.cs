@@ -43,9 +43,9 @@ public class MovinPlatform : MonoBehaviour
 		// Progress per second is 1/time, e.g. 3 gives about 0.33 per second.
 		rate = (float)1 / time;
 		i = 0;
-		// Loops until progress reaches delay, not 1; the default 2 keeps the lerp clamped at
-		// endPos for the second half.
-		while (i < this.delay)
+		// Loops past 1 by delay seconds of progress, so the lerp stays clamped at endPos for delay
+		// seconds.
+		while (i < 1 + this.delay * rate)
 		{
 			i += Time.deltaTime * rate;
 			thisTransform.position = Vector3.Lerp(startPos, endPos, i);

@@ -95,9 +95,8 @@ public class ZCameraScript : UnityEngine.MonoBehaviour
                 gameObject.transform.position = UnityEngine.Vector3.Lerp(gameObject.transform.position, inPos, UnityEngine.Time.deltaTime);
             }
         }
-        // Escape both pauses on release and quits while held, so pausing only takes effect where
-        // the quit call has no effect.
-        if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.Escape))
+        // Escape quits in menu levels, where pausing is off; elsewhere its release pauses.
+        if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.Escape) && bIsMenuLevel)
         {
             UnityEngine.Application.Quit();
         }
@@ -174,12 +173,11 @@ public class ZCameraScript : UnityEngine.MonoBehaviour
                 // Reloads the current scene.
                 UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
             }
-            if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, 100, 100, 50), "How To Play") && !bShowHowToPlay)
+            if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, 100, 100, 50), "How To Play") && !bShowCredits)
             {
                 bShowHowToPlay = true;
             }
-            // The Credits button is ignored while How To Play is open, so the two panels never
-            // overlap.
+            // Each panel's button is ignored while the other panel is open, so the two never overlap.
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, 150, 100, 50), "Credits") && !bShowHowToPlay)
             {
                 bShowCredits = true;

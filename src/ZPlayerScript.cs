@@ -112,33 +112,32 @@ public class ZPlayerScript : UnityEngine.MonoBehaviour
     public virtual void ChangePlayerNormFromCollidablePlatform(UnityEngine.Ray ray, UnityEngine.RaycastHit hit, UnityEngine.Vector3 rayDir, UnityEngine.Color color, float distToCast, int rayNum)
     {
         ray = new UnityEngine.Ray(gameObject.transform.position, rayDir.normalized);
-        // The cast and all normal changes happen only while bDrawDebugRays is true; turning it off
-        // also turns off gravity changes.
+        // Only the drawing depends on bDrawDebugRays; the cast and normal changes always run.
         if (bDrawDebugRays)
         {
             UnityEngine.Debug.DrawRay(gameObject.transform.position,
                                       rayDir.normalized * distToCast, color);
-            if (UnityEngine.Physics.Raycast(ray, out hit, distToCast))
+        }
+        if (UnityEngine.Physics.Raycast(ray, out hit, distToCast))
+        {
+            if ((String)hit.collider.tag == "GravityChanger" || (String)hit.collider.tag == "CausesDamage")
             {
-                if ((String)hit.collider.tag == "GravityChanger" || (String)hit.collider.tag == "CausesDamage")
+                playerNorm = hit.normal.normalized;
+                // Cross of up with (0,0,-1) keeps movement in the XY plane, e.g. up (0,1,0)
+                // gives left (-1,0,0).
+                leftDir = UnityEngine.Vector3.Cross(playerNorm, new UnityEngine.Vector3(0, 0, -1)).normalized;
+                leftDir = leftDir.normalized;
+                rightDir = -leftDir;
+                // Touching a surface ends any stronger post-flip gravity.
+                gravityConst = gravityVal;
+                bMoveLeftRight = true;
+                if ((String)hit.collider.tag == "CausesDamage")
                 {
-                    playerNorm = hit.normal.normalized;
-                    // Cross of up with (0,0,-1) keeps movement in the XY plane, e.g. up (0,1,0)
-                    // gives left (-1,0,0).
-                    leftDir = UnityEngine.Vector3.Cross(playerNorm, new UnityEngine.Vector3(0, 0, -1)).normalized;
-                    leftDir = leftDir.normalized;
-                    rightDir = -leftDir;
-                    // Touching a surface ends any stronger post-flip gravity.
-                    gravityConst = gravityVal;
-                    bMoveLeftRight = true;
-                    if ((String)hit.collider.tag == "CausesDamage")
-                    {
-                        bCollideWithDanger = true;
-                    }
-                    else
-                    {
-                        bCollideWithDanger = false;
-                    }
+                    bCollideWithDanger = true;
+                }
+                else
+                {
+                    bCollideWithDanger = false;
                 }
             }
         }
@@ -226,8 +225,8 @@ public class ZPlayerScript : UnityEngine.MonoBehaviour
         if (UnityEngine.Input.GetKeyUp("e") || bFlipPlayerFromTrig)
         {
             // Optional: a flip also swaps left and right so the keys keep their on-screen
-            // direction.
-            if (bFlipFlipsLAndR)
+            // direction; E without control flips nothing, so it swaps nothing.
+            if (bFlipFlipsLAndR && (bIsPlayerControlled || bFlipPlayerFromTrig))
             {
                 if (bFlipLeftRight)
                 {
@@ -308,6 +307,10 @@ public class ZPlayerScript : UnityEngine.MonoBehaviour
         if (bAutoMoveRight)
         {
             gameObject.rigidbody.AddForce(currMovementForce * rightDir);
+        }
+        if (bAutoMoveLeft)
+        {
+            gameObject.rigidbody.AddForce(currMovementForce * leftDir);
         }
         // The direction cone is placed one unit toward rightDir and pointed along it; this object
         // must be assigned.

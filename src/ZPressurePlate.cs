@@ -41,7 +41,7 @@ public class ZPressurePlate : MonoBehaviour
 			Vector3 v2 = this.Door.transform.position;
 			v2.z = num2;
 			this.Door.transform.position = v2;
-			this.Door.renderer.material = null;
+			d = this.Door.renderer.material.color;
 			d.r = 0;
 			d.g = 0;
 			d.b = 0;

@@ -75,38 +75,37 @@ public class ZZPlayerScript : MonoBehaviour
 		// The ray and hit arguments are replaced here. Only the direction, length and colour
 		// passed in affect the result.
 		ray = new Ray(transform.position, rayDir.normalized);
-		// Normals and the danger flag are updated only while bDrawDebugRays is true.
+		// Only the drawing depends on bDrawDebugRays; normals and the danger flag always update.
 		if (bDrawDebugRays)
 		{
 			Debug.DrawRay(transform.position, rayDir.normalized * distToCast, color);
-
-			if (Physics.Raycast(ray, out hit, distToCast))
+		}
+		if (Physics.Raycast(ray, out hit, distToCast))
+		{
+			if (hit.collider.tag == "GravityChanger" || hit.collider.tag == "CausesDamage" || hit.collider.tag == "Flipper")
 			{
-				if (hit.collider.tag == "GravityChanger" || hit.collider.tag == "CausesDamage" || hit.collider.tag == "Flipper")
-				{
-					
-					playerNorm = hit.normal.normalized;
-					
-					// Left is the surface normal crossed with -Z. For a normal of (0,1,0) this
-					// gives (-1,0,0), matching the default leftDir. For a wall normal of (1,0,0)
-					// it gives (0,1,0).
-					leftDir = Vector3.Cross(playerNorm, new Vector3(0, 0, -1)).normalized;
-					leftDir = leftDir.normalized;
-					
-					rightDir = -leftDir;
-					
-					gravityConst = gravityVal;
-					
-					bMoveLeftRight = true;
+				
+				playerNorm = hit.normal.normalized;
+				
+				// Left is the surface normal crossed with -Z. For a normal of (0,1,0) this
+				// gives (-1,0,0), matching the default leftDir. For a wall normal of (1,0,0)
+				// it gives (0,1,0).
+				leftDir = Vector3.Cross(playerNorm, new Vector3(0, 0, -1)).normalized;
+				leftDir = leftDir.normalized;
+				
+				rightDir = -leftDir;
+				
+				gravityConst = gravityVal;
+				
+				bMoveLeftRight = true;
 
-					
-					// Any qualifying hit sets or clears the danger flag, so a later non-damaging
-					// hit in the same sweep clears it again.
-					if (hit.collider.tag == "CausesDamage")
-						bCollideWithDanger = true;
-					else
-						bCollideWithDanger = false;
-				}
+				
+				// Any qualifying hit sets or clears the danger flag, so a later non-damaging
+				// hit in the same sweep clears it again.
+				if (hit.collider.tag == "CausesDamage")
+					bCollideWithDanger = true;
+				else
+					bCollideWithDanger = false;
 			}
 		}
 	}
@@ -190,6 +189,9 @@ public Vector3 playerStartPos;
 			}
 		}
 
+		// Normal gravity is restored every frame. Only a flip later in this frame, by a trigger or
+		// by E, applies reverseDirGravityVal.
+		gravityConst = gravityVal;
 		if (bFlipPlayerFromTrig)
 		{
 			if (bFlipFlipsLAndR)
@@ -216,9 +218,6 @@ public Vector3 playerStartPos;
 			}
 		}
 
-		// Normal gravity is restored every frame. Only an E flip later in this frame applies
-		// reverseDirGravityVal.
-		gravityConst = gravityVal;
 		// E flips the player only while touching a flip platform and under player control. It also
 		// sets bEIsTrig so the collision callbacks do not immediately re-read the surface.
 		if (bCollidingWithFlipPlatform && bIsPlayerControlled)
@@ -295,6 +294,10 @@ public Vector3 playerStartPos;
 		if (bAutoMoveRight)
 		{
 			rigidbody.AddForce(currMovementForce * rightDir * Time.deltaTime);
+		}
+		if (bAutoMoveLeft)
+		{
+			rigidbody.AddForce(currMovementForce * leftDir * Time.deltaTime);
 		}
 
 		// Points the indicator cone along the current right direction, one unit from the player.

@@ -108,13 +108,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public bool enabled = true;
-        Material mat;
-
-        public Material material
-        {
-            get => mat ?? (mat = new Material());
-            set => mat = value;
-        }
+        public Material material = new Material();
     }
 
     public class Material

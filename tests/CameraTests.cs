@@ -36,7 +36,7 @@ public class CameraTests : Level
         Run(1);
         Assert.False(Screen.showCursor);
         cam.bIsMenuLevel = true;
-        Run(1, "escape");
+        Assert.Contains("Quit", Logged(() => Run(1, "escape")));
         Run(1);
         Assert.False(cam.bPaused);
     }
@@ -45,7 +45,7 @@ public class CameraTests : Level
     {
         new GameObject("PlayeR");
         ZCameraScript cam = Cam();
-        Run(1, "escape");
+        Assert.DoesNotContain("Quit", Logged(() => Run(1, "escape")));
         Run(1);
         Assert.True(cam.bPaused);
         return cam;
@@ -165,6 +165,7 @@ public class CameraTests : Level
         Assert.Equal(1, end.bChangeDisplacementVec);
         Run(500);
         Assert.Equal(50, cam.displacementVector.z, 0.01);
+        Assert.Equal(0, end.bChangeDisplacementVec);
     }
 
     static dynamic Glide<T>(ZCameraScript cam) where T : MonoBehaviour, new()

@@ -31,6 +31,7 @@ public class PlayerTests : Level
     {
         Box("Spikes", 0, -0.5f, 20, 1, "CausesDamage");
         ZPlayerScript player = Player(0, 1);
+        player.bDrawDebugRays = false;
         Run(30);
         Assert.True(player.bCollideWithDanger);
         Run(1, "e");
@@ -49,6 +50,7 @@ public class PlayerTests : Level
         Assert.True(player.bFlipLeftRight);
         Assert.True(body.velocity.x < 0);
         player.bIsPlayerControlled = false;
+        player.bFlipFlipsLAndR = true;
         body.velocity = V(0, 0);
         Run(1, "q");
         Run(1, "d");
@@ -81,6 +83,7 @@ public class PlayerTests : Level
         Box("Flip", 0, 1.5f, 10, 1, "Flipper").AddComponent<Flipper>();
         Box("Spikes", 0, -1.5f, 10, 1, "CausesDamage");
         ZZPlayerScript player = ZZPlayer(0, 0.4f);
+        player.bDrawDebugRays = false;
         Run(80);
         Assert.Equal(V(0, -1), player.playerNorm);
         Assert.Equal(0.5, player.transform.position.y, 0.01);
@@ -101,7 +104,7 @@ public class PlayerTests : Level
     }
 
     [Fact]
-    public void FlipPlatformPlayerIgnoresEOffAFlipperOrWithoutControl()
+    public void FlipPlatformPlayerIgnoresEOffAFlipperOrWithoutControlButATriggerFlipPullsHarder()
     {
         Box("Floor", 0, -0.5f, 10, 1, "GravityChanger");
         ZZPlayerScript player = ZZPlayer(0, 0.5f);
@@ -113,6 +116,10 @@ public class PlayerTests : Level
         Run(1, "e");
         Run(1);
         Assert.Equal(V(0, 1), player.playerNorm);
+        player.gravityVal = 0;
+        player.bFlipPlayerFromTrig = true;
+        Run(1);
+        Assert.True(player.rigidbody.velocity.y > 0);
     }
 
     [Fact]

@@ -39,9 +39,9 @@ public class SceneryTests : Level
         Assert.Equal(V(1.5f, 0), platform.transform.position);
         Run(25);
         Assert.Equal(V(3, 0), platform.transform.position);
-        Run(110);
+        Run(170);
         Assert.Equal(V(0, 0), platform.transform.position);
-        Run(100);
+        Run(150);
         Assert.Equal(V(3, 0), platform.transform.position);
     }
 

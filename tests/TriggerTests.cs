@@ -109,7 +109,7 @@ public class TriggerTests : Level
         Assert.Equal(Color.black, plate.renderer.material.color);
         Assert.Equal(V(1, 0), door.transform.forward);
         Assert.Equal(V(14, 0, 4), door.transform.position);
-        Assert.Equal(new Color(0, 0, 0, 0), door.renderer.material.color);
+        Assert.Equal(Color.black, door.renderer.material.color);
         body.velocity = V(0, 5);
         Run(3);
         body.velocity = V(0, -5);
