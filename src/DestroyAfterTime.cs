@@ -26,7 +26,7 @@ public class DestroyAfterTime : MonoBehaviour
 		if (this.bStartCounting)
 		{
 			this.timeToDestroy -= Time.deltaTime;
-			if (this.timeToDestroy <= (float)0)
+			if (this.timeToDestroy <= 0)
 			{
 				this.DestroyN();
 			}

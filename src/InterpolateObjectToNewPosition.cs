@@ -44,7 +44,7 @@ public class InterpolateObjectToNewPosition : UnityEngine.MonoBehaviour
         }
         // Once ZCameraScript has resumed following, any pending move toward newPos is cancelled so
         // the two scripts do not fight over the camera.
-        if (((ZCameraScript)(cam.GetComponent((System.Type) typeof(ZCameraScript))))
+        if (((ZCameraScript)(cam.GetComponent(typeof(ZCameraScript))))
                 .bIsBeingUpdatedByThisScript == b)
         {
             bGoToNewPos = false;
@@ -56,7 +56,7 @@ public class InterpolateObjectToNewPosition : UnityEngine.MonoBehaviour
         // Disabling the collider stops repeated OnCollisionEnter calls while the camera is moving.
         bGoToNewPos = true;
         gameObject.collider.enabled = false;
-        ((ZCameraScript)(cam.GetComponent((System.Type) typeof(ZCameraScript))))
+        ((ZCameraScript)(cam.GetComponent(typeof(ZCameraScript))))
             .bIsBeingUpdatedByThisScript = false;
     }
 

@@ -44,16 +44,16 @@ public class LifeBarScript : MonoBehaviour
 				this.currPlayerLifeVal -= this.deductionWhenInDanger;
 				// Bar width changes by the same amount as life, so localScale.x tracks
 				// currPlayerLifeVal when both start equal.
-				this.transform.localScale = this.transform.localScale - new Vector3(this.deductionWhenInDanger, (float)0, (float)0);
+				this.transform.localScale = this.transform.localScale - new Vector3(this.deductionWhenInDanger, 0, 0);
 			}
 		}
 		else if (this.currPlayerLifeVal < this.playerLifeMax)
 		{
 			this.currPlayerLifeVal += this.regainInSafeZone;
-			this.transform.localScale = this.transform.localScale + new Vector3(this.regainInSafeZone, (float)0, (float)0);
+			this.transform.localScale = this.transform.localScale + new Vector3(this.regainInSafeZone, 0, 0);
 		}
 		// Texture repeats currPlayerLifeVal times across the bar, e.g. 10 at full life.
-		this.renderer.material.mainTextureScale = new Vector2(this.currPlayerLifeVal, (float)1);
+		this.renderer.material.mainTextureScale = new Vector2(this.currPlayerLifeVal, 1);
 		// Strictly below the minimum resets the player and refills life and width to
 		// playerLifeMax.
 		if (this.currPlayerLifeVal < this.playerLifeMin)

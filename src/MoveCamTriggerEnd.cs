@@ -25,22 +25,22 @@ public class MoveCamTriggerEnd : UnityEngine.MonoBehaviour
     {
         // The trigger volume stays invisible in play but keeps its collider.
         gameObject.renderer.enabled = false;
-        origDisplacementVec = ((MoveCamTriggerStart)StartTrig.GetComponent((System.Type) typeof(MoveCamTriggerStart))).origDisplacementVec;
+        origDisplacementVec = ((MoveCamTriggerStart)StartTrig.GetComponent(typeof(MoveCamTriggerStart))).origDisplacementVec;
     }
 
     public virtual void Update()
     {
         // Read every frame because the start trigger only records its value on its own first hit.
-        origDisplacementVec = ((MoveCamTriggerStart)StartTrig.GetComponent((System.Type) typeof(MoveCamTriggerStart))).origDisplacementVec;
+        origDisplacementVec = ((MoveCamTriggerStart)StartTrig.GetComponent(typeof(MoveCamTriggerStart))).origDisplacementVec;
         if (bChangeDisplacementVec == 1)
         {
             // Eases ZCameraScript's follow offset back toward the recorded value; ZCameraScript
             // moves the camera by this offset while it is active. Arriving within 0.01 returns to
             // idle, since the easing only approaches the value.
-            if ((((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector -
+            if ((((ZCameraScript)MainCam.GetComponent(typeof(ZCameraScript))).displacementVector -
                 origDisplacementVec).magnitude > 0.01f)
             {
-                ((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector = UnityEngine.Vector3.Lerp(((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector, origDisplacementVec, UnityEngine.Time.deltaTime);
+                ((ZCameraScript)MainCam.GetComponent(typeof(ZCameraScript))).displacementVector = UnityEngine.Vector3.Lerp(((ZCameraScript)MainCam.GetComponent(typeof(ZCameraScript))).displacementVector, origDisplacementVec, UnityEngine.Time.deltaTime);
             }
             else
             {
@@ -73,7 +73,7 @@ public class MoveCamTriggerEnd : UnityEngine.MonoBehaviour
         bChangeDisplacementVec = 2;
         // Disabled so the trigger fires only once.
         gameObject.collider.enabled = false;
-        ((MoveCamTriggerStart)StartTrig.GetComponent((System.Type) typeof(MoveCamTriggerStart))).bChangeDisplacementVec = 0;
+        ((MoveCamTriggerStart)StartTrig.GetComponent(typeof(MoveCamTriggerStart))).bChangeDisplacementVec = 0;
     }
 
     public virtual void Main()

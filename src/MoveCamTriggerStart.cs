@@ -30,20 +30,20 @@ public class MoveCamTriggerStart : UnityEngine.MonoBehaviour
         if (bChangeDisplacementVec == 1)
         {
             // Each frame the offset covers about deltaTime of the remaining gap to the target.
-            if (((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector !=
+            if (((ZCameraScript)MainCam.GetComponent(typeof(ZCameraScript))).displacementVector !=
                 newDisplacementVec)
             {
-                ((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector = UnityEngine.Vector3.Lerp(((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector, newDisplacementVec, UnityEngine.Time.deltaTime);
+                ((ZCameraScript)MainCam.GetComponent(typeof(ZCameraScript))).displacementVector = UnityEngine.Vector3.Lerp(((ZCameraScript)MainCam.GetComponent(typeof(ZCameraScript))).displacementVector, newDisplacementVec, UnityEngine.Time.deltaTime);
             }
         }
         else
         {
             if (bChangeDisplacementVec == 2)
             {
-                if (((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector !=
+                if (((ZCameraScript)MainCam.GetComponent(typeof(ZCameraScript))).displacementVector !=
                     origDisplacementVec)
                 {
-                    ((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector = UnityEngine.Vector3.Lerp(((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector, origDisplacementVec, UnityEngine.Time.deltaTime);
+                    ((ZCameraScript)MainCam.GetComponent(typeof(ZCameraScript))).displacementVector = UnityEngine.Vector3.Lerp(((ZCameraScript)MainCam.GetComponent(typeof(ZCameraScript))).displacementVector, origDisplacementVec, UnityEngine.Time.deltaTime);
                 }
                 else
                 {
@@ -61,7 +61,7 @@ public class MoveCamTriggerStart : UnityEngine.MonoBehaviour
         {
             // Saves the current offset before changing it, so mode 2 and MoveCamTriggerEnd can
             // return to it.
-            origDisplacementVec = ((ZCameraScript)MainCam.GetComponent((System.Type) typeof(ZCameraScript))).displacementVector;
+            origDisplacementVec = ((ZCameraScript)MainCam.GetComponent(typeof(ZCameraScript))).displacementVector;
             bChangeDisplacementVec = 1;
             bTriggered = true;
         }

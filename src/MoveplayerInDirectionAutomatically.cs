@@ -10,7 +10,7 @@ public class MoveplayerInDirectionAutomatically : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        ((ZPlayerScript)Player.GetComponent((System.Type) typeof(ZPlayerScript))).bIsPlayerControlled = false;
+        ((ZPlayerScript)Player.GetComponent(typeof(ZPlayerScript))).bIsPlayerControlled = false;
     }
 
     public virtual void Update()

@@ -41,7 +41,7 @@ public class MovinPlatform : MonoBehaviour
 		float rate;
 
 		// Progress per second is 1/time, e.g. 3 gives about 0.33 per second.
-		rate = (float)1 / time;
+		rate = 1f / time;
 		i = 0;
 		// Loops past 1 by delay seconds of progress, so the lerp stays clamped at endPos for delay
 		// seconds.

@@ -26,7 +26,7 @@ public class TriggerV2 : UnityEngine.MonoBehaviour
     {
         if (bFlipPlayer)
         {
-            ((ZPlayerScript)Player.GetComponent((System.Type) typeof(ZPlayerScript))).bFlipPlayerFromTrig = true;
+            ((ZPlayerScript)Player.GetComponent(typeof(ZPlayerScript))).bFlipPlayerFromTrig = true;
             // Cleared right away so the flip request is sent to ZPlayerScript only once.
             bFlipPlayer = false;
         }
@@ -50,7 +50,7 @@ public class TriggerV2 : UnityEngine.MonoBehaviour
             // and this move stops.
             if (cam.transform.position.z > -40)
             {
-                ((ZCameraScript)cam.GetComponent((System.Type) typeof(ZCameraScript))).bIsBeingUpdatedByThisScript = true;
+                ((ZCameraScript)cam.GetComponent(typeof(ZCameraScript))).bIsBeingUpdatedByThisScript = true;
                 bMoveCamTowardsPlayer = false;
             }
         }
@@ -62,8 +62,8 @@ public class TriggerV2 : UnityEngine.MonoBehaviour
         // Disabled so the trigger fires only once.
         gameObject.collider.enabled = false;
         bMoveCamTowardsPlayer = true;
-        ((ZPlayerScript)Player.GetComponent((System.Type) typeof(ZPlayerScript))).bAutoMoveRight = false;
-        ((ZPlayerScript)Player.GetComponent((System.Type) typeof(ZPlayerScript))).bAutoMoveLeft = false;
+        ((ZPlayerScript)Player.GetComponent(typeof(ZPlayerScript))).bAutoMoveRight = false;
+        ((ZPlayerScript)Player.GetComponent(typeof(ZPlayerScript))).bAutoMoveLeft = false;
     }
 
     public virtual void Main()

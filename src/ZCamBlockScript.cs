@@ -27,7 +27,7 @@ public class ZCamBlockScript : UnityEngine.MonoBehaviour
                 {
                     if (!(player_pos.y >= A.transform.position.y))
                     {
-                        ((newCamScript)cam.GetComponent((System.Type) typeof(newCamScript))).tgtPos = center.transform.position;
+                        ((newCamScript)cam.GetComponent(typeof(newCamScript))).tgtPos = center.transform.position;
                     }
                 }
             }

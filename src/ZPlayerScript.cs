@@ -120,7 +120,7 @@ public class ZPlayerScript : UnityEngine.MonoBehaviour
         }
         if (UnityEngine.Physics.Raycast(ray, out hit, distToCast))
         {
-            if ((String)hit.collider.tag == "GravityChanger" || (String)hit.collider.tag == "CausesDamage")
+            if (hit.collider.tag == "GravityChanger" || hit.collider.tag == "CausesDamage")
             {
                 playerNorm = hit.normal.normalized;
                 // Cross of up with (0,0,-1) keeps movement in the XY plane, e.g. up (0,1,0)
@@ -131,7 +131,7 @@ public class ZPlayerScript : UnityEngine.MonoBehaviour
                 // Touching a surface ends any stronger post-flip gravity.
                 gravityConst = gravityVal;
                 bMoveLeftRight = true;
-                if ((String)hit.collider.tag == "CausesDamage")
+                if (hit.collider.tag == "CausesDamage")
                 {
                     bCollideWithDanger = true;
                 }

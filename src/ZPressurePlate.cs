@@ -29,15 +29,15 @@ public class ZPressurePlate : MonoBehaviour
 		{
 			this.bOn = false;
 			this.renderer.material.color = Color.black;
-			Vector3 rotationAngle = new Vector3((float)0, (float)90, (float)0);
+			Vector3 rotationAngle = new Vector3(0, 90, 0);
 			// Door turns 90 degrees about its local Y, then moves +4 on world X and +4 on world Z.
 			this.Door.transform.Rotate(rotationAngle);
 			Color d = default(Color);
-			float num = this.Door.transform.position.x + (float)4;
+			float num = this.Door.transform.position.x + 4;
 			Vector3 v = this.Door.transform.position;
 			v.x = num;
 			this.Door.transform.position = v;
-			float num2 = this.Door.transform.position.z + (float)4;
+			float num2 = this.Door.transform.position.z + 4;
 			Vector3 v2 = this.Door.transform.position;
 			v2.z = num2;
 			this.Door.transform.position = v2;
