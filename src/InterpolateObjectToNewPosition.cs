@@ -23,8 +23,6 @@ public class InterpolateObjectToNewPosition : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        // Held in a local so the equality test below compares against true.
-        bool b = true;
         if (bGoToNewPos)
         {
             if ((cam.transform.position - newPos.position).magnitude > 0.01f)
@@ -45,7 +43,7 @@ public class InterpolateObjectToNewPosition : UnityEngine.MonoBehaviour
         // Once ZCameraScript has resumed following, any pending move toward newPos is cancelled so
         // the two scripts do not fight over the camera.
         if (((ZCameraScript)(cam.GetComponent(typeof(ZCameraScript))))
-                .bIsBeingUpdatedByThisScript == b)
+                .bIsBeingUpdatedByThisScript)
         {
             bGoToNewPos = false;
         }

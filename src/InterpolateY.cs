@@ -32,10 +32,9 @@ public class InterpolateY : MonoBehaviour
 		{
 			// Moves deltaTime of the remaining gap per frame, so it slows near each end and never
 			// reaches it exactly.
-			float num = Mathf.Lerp(this.transform.position.y, this.endPos.y, Time.deltaTime);
-			Vector3 vector = this.transform.position;
-			vector.y = num;
-			this.transform.position = vector;
+			Vector3 pos = this.transform.position;
+			pos.y = Mathf.Lerp(this.transform.position.y, this.endPos.y, Time.deltaTime);
+			this.transform.position = pos;
 			// The 0.25 margin turns it around before the ease stalls; yDisplacement must exceed
 			// 0.5 or it flips direction every frame.
 			if (this.transform.position.y >= this.endPos.y - 0.25f)
@@ -45,10 +44,9 @@ public class InterpolateY : MonoBehaviour
 		}
 		else
 		{
-			float num2 = Mathf.Lerp(this.transform.position.y, this.startPos.y, Time.deltaTime);
-			Vector3 vector2 = this.transform.position;
-			vector2.y = num2;
-			this.transform.position = vector2;
+			Vector3 pos = this.transform.position;
+			pos.y = Mathf.Lerp(this.transform.position.y, this.startPos.y, Time.deltaTime);
+			this.transform.position = pos;
 			if (this.transform.position.y <= this.startPos.y + 0.25f)
 			{
 				this.bGoUp = true;

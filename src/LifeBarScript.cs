@@ -59,10 +59,9 @@ public class LifeBarScript : MonoBehaviour
 		if (this.currPlayerLifeVal < this.playerLifeMin)
 		{
 			((ZPlayerScript)this.Player.GetComponent(typeof(ZPlayerScript))).ResetPlayer();
-			float num = this.playerLifeMax;
-			Vector3 vector = this.transform.localScale;
-			vector.x = num;
-			this.transform.localScale = vector;
+			Vector3 scale = this.transform.localScale;
+			scale.x = this.playerLifeMax;
+			this.transform.localScale = scale;
 			this.currPlayerLifeVal = this.playerLifeMax;
 		}
 		this.SetPositionAccordingToCamera();
@@ -73,18 +72,15 @@ public class LifeBarScript : MonoBehaviour
 	/// </summary>
 	public virtual void SetPositionAccordingToCamera()
 	{
-		float num = this.Cam.transform.position.x + this.DisplacementFromCamera.x;
-		Vector3 vector = this.transform.position;
-		vector.x = num;
-		this.transform.position = vector;
-		float num2 = this.Cam.transform.position.y + this.DisplacementFromCamera.y;
-		Vector3 vector2 = this.transform.position;
-		vector2.y = num2;
-		this.transform.position = vector2;
-		float num3 = this.Cam.transform.position.z + this.DisplacementFromCamera.z;
-		Vector3 vector3 = this.transform.position;
-		vector3.z = num3;
-		this.transform.position = vector3;
+		Vector3 pos = this.transform.position;
+		pos.x = this.Cam.transform.position.x + this.DisplacementFromCamera.x;
+		this.transform.position = pos;
+		pos = this.transform.position;
+		pos.y = this.Cam.transform.position.y + this.DisplacementFromCamera.y;
+		this.transform.position = pos;
+		pos = this.transform.position;
+		pos.z = this.Cam.transform.position.z + this.DisplacementFromCamera.z;
+		this.transform.position = pos;
 	}
 
 	public virtual void Main()

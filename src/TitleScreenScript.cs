@@ -31,7 +31,6 @@ public class TitleScreenScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool b = true;
 		if (this.bGoToNewPos)
 		{
 			// Arriving within 0.01 stops and re-enables the collider, since the ease only
@@ -47,7 +46,7 @@ public class TitleScreenScript : MonoBehaviour
 			}
 		}
 		// Any script setting ZCameraScript's flag true cancels this glide.
-		if (((ZCameraScript)this.cam.GetComponent(typeof(ZCameraScript))).bIsBeingUpdatedByThisScript == b)
+		if (((ZCameraScript)this.cam.GetComponent(typeof(ZCameraScript))).bIsBeingUpdatedByThisScript)
 		{
 			this.bGoToNewPos = false;
 		}

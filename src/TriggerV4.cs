@@ -56,14 +56,12 @@ public class TriggerV4 : MonoBehaviour
 		((ZPlayerScript)this.Player.GetComponent(typeof(ZPlayerScript))).bAutoMoveLeft = false;
 		((ZPlayerScript)this.Player.GetComponent(typeof(ZPlayerScript))).bIsPlayerControlled = true;
 		// Both objects move -3 on Z each time this runs; both must be assigned or this throws.
-		float z = this.Object1ToMove.transform.position.z - 3;
-		Vector3 vector = this.Object1ToMove.transform.position;
-		vector.z = z;
-		this.Object1ToMove.transform.position = vector;
-		float z3 = this.Object2ToMove.transform.position.z - 3;
-		Vector3 vector2 = this.Object2ToMove.transform.position;
-		vector2.z = z3;
-		this.Object2ToMove.transform.position = vector2;
+		Vector3 pos = this.Object1ToMove.transform.position;
+		pos.z = this.Object1ToMove.transform.position.z - 3;
+		this.Object1ToMove.transform.position = pos;
+		pos = this.Object2ToMove.transform.position;
+		pos.z = this.Object2ToMove.transform.position.z - 3;
+		this.Object2ToMove.transform.position = pos;
 	}
 
 	public virtual void Main()

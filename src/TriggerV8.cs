@@ -27,11 +27,10 @@ public class TriggerV8 : MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision c)
 	{
-		bool b = true;
 		if (c.collider.gameObject.name == "PlayeR")
 		{
 			this.collider.enabled = false;
-			if (((ZCameraScript)this.cam.GetComponent(typeof(ZCameraScript))).bIsBeingUpdatedByThisScript == b)
+			if (((ZCameraScript)this.cam.GetComponent(typeof(ZCameraScript))).bIsBeingUpdatedByThisScript)
 			{
 				((ZCameraScript)this.cam.GetComponent(typeof(ZCameraScript))).bIsBeingUpdatedByThisScript = false;
 			}

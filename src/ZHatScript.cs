@@ -20,8 +20,7 @@ public class ZHatScript : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        ZPlayerScript playerScript = null;
-        playerScript = (ZPlayerScript)Player.GetComponent("ZPlayerScript");
+        ZPlayerScript playerScript = (ZPlayerScript)Player.GetComponent("ZPlayerScript");
         // E.g. with playerNorm (0,1,0) the object sits 1.5 units above the player.
         newPos = Player.transform.position + howFarFromPlayer * playerScript.playerNorm.normalized;
         gameObject.transform.position = newPos;

@@ -32,20 +32,17 @@ public class ZPressurePlate : MonoBehaviour
 			Vector3 rotationAngle = new Vector3(0, 90, 0);
 			// Door turns 90 degrees about its local Y, then moves +4 on world X and +4 on world Z.
 			this.Door.transform.Rotate(rotationAngle);
-			Color d = default(Color);
-			float num = this.Door.transform.position.x + 4;
-			Vector3 v = this.Door.transform.position;
-			v.x = num;
-			this.Door.transform.position = v;
-			float num2 = this.Door.transform.position.z + 4;
-			Vector3 v2 = this.Door.transform.position;
-			v2.z = num2;
-			this.Door.transform.position = v2;
-			d = this.Door.renderer.material.color;
-			d.r = 0;
-			d.g = 0;
-			d.b = 0;
-			this.Door.renderer.material.color = d;
+			Vector3 pos = this.Door.transform.position;
+			pos.x = this.Door.transform.position.x + 4;
+			this.Door.transform.position = pos;
+			pos = this.Door.transform.position;
+			pos.z = this.Door.transform.position.z + 4;
+			this.Door.transform.position = pos;
+			Color doorColor = this.Door.renderer.material.color;
+			doorColor.r = 0;
+			doorColor.g = 0;
+			doorColor.b = 0;
+			this.Door.renderer.material.color = doorColor;
 		}
 		return;
 	}

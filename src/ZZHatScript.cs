@@ -22,13 +22,12 @@ public class ZZHatScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		ZZPlayerScript ZZPlayerScript2 = null;
-		ZZPlayerScript2 = (ZZPlayerScript)this.Player.GetComponent("ZZPlayerScript");
+		ZZPlayerScript playerScript = (ZZPlayerScript)this.Player.GetComponent("ZZPlayerScript");
 		// playerNorm is normalized for the offset, e.g. 1.5 units out at the default.
-		this.newPos = this.Player.transform.position + (this.howFarFromPlayer * ZZPlayerScript2.playerNorm.normalized);
+		this.newPos = this.Player.transform.position + (this.howFarFromPlayer * playerScript.playerNorm.normalized);
 		this.transform.position = this.newPos;
 		// Forward is set from the raw playerNorm; a zero normal gives no valid direction.
-		this.transform.forward = -ZZPlayerScript2.playerNorm;
+		this.transform.forward = -playerScript.playerNorm;
 	}
 
 	public virtual void Main()
