@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J4 the follow camera, J5 its pause menu, J7 camera blocks, J8 and J9 camera triggers.</summary>
+/// <summary>The follow camera, its pause menu, camera blocks, and the offset and glide camera triggers.</summary>
 public class CameraTests : Level
 {
     [Fact]

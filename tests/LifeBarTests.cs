@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J6 the life bar.</summary>
+/// <summary>The life bar.</summary>
 public class LifeBarTests : Level
 {
     static LifeBarScript Bar(ZPlayerScript player, ZCameraScript cam)

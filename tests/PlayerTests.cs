@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1 the surface-gravity player, J2 the flip-platform player and J3 their hats.</summary>
+/// <summary>The surface-gravity player, the flip-platform player and their hats.</summary>
 public class PlayerTests : Level
 {
     [Fact]

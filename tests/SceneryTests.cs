@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J14 moving scenery and J15 the crumbling platform.</summary>
+/// <summary>Moving scenery and the crumbling platform.</summary>
 public class SceneryTests : Level
 {
     [Fact]

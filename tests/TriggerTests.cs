@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J10 scripted player triggers, J11 level end, J12 camera flag triggers, J13 the pressure plate.</summary>
+/// <summary>Scripted player triggers, level end, camera flag triggers and the pressure plate.</summary>
 public class TriggerTests : Level
 {
     [Fact]
